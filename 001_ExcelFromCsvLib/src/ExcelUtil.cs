@@ -156,7 +156,7 @@ namespace ExcelFromCsvLib
         /// <param name="obj">参照を解除したいオブジェクト</param>
         private void ReleaseObject(object obj)
         {
-            if (obj != null)
+            if (obj != null && Marshal.IsComObject(obj))
             {
                 Marshal.ReleaseComObject(obj);
             }

@@ -200,7 +200,7 @@ namespace ExcelFromCsvWin.View
                 }
                 //DataSetにXMLファイルを取込
                 //XML Read
-                DataSet ds = Util.FileToDataSet(Application.StartupPath, STR_OUTPUT_SET_FILE_NAME, "YOUR_SETTINGS_KEY");
+                DataSet ds = Util.FileToDataSet(Application.StartupPath, STR_OUTPUT_SET_FILE_NAME, "<SETTING_FILE_PASSWORD>");
 
                 // A null or table-less DataSet is treated as a broken settings file, and the user
                 // is sent back to the output settings screen.

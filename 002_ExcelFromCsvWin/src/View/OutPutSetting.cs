@@ -173,6 +173,36 @@ namespace ExcelFromCsvWin.View
 		}
 
 		/// <summary>
+		/// 重複チェック
+		/// </summary>
+		/// <param name="sender"></param>
+		/// <param name="e"></param>
+		private void dgvLayout_RowValidating(object sender, DataGridViewCellCancelEventArgs e)
+		{
+			try
+			{
+				//閉じる・行の削除ボタン押下時はチェックしない
+				if (this.ActiveControl == null || this.ActiveControl.Name == BTNCLOSE || this.ActiveControl.Name == BTNDELROW)
+				{
+					return;
+				}
+
+				//同じ列・行の行が他にあればエラー
+				DataGridViewRow row = this.dgvLayout.Rows[e.RowIndex];
+				if (CheckDuplication((DataTable)this.dgvLayout.DataSource, Util.ToNullString(row.Cells[this.clmTxtCol.Name].Value),
+					Util.ToNullString(row.Cells[this.clmTxtRow.Name].Value), Util.ToNullString(row.Cells[this.clmIndex.Name].Value)))
+				{
+					MessageBox.Show("同じ列・行の設定が存在します。", "警告", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+					e.Cancel = true;
+				}
+			}
+			catch (Exception ex)
+			{
+				throw new Exception("重複のチェックに失敗しました。", ex);
+			}
+		}
+
+		/// <summary>
 		/// 行の追加
 		/// </summary>
 		/// <param name="sender"></param>
@@ -284,6 +314,8 @@ namespace ExcelFromCsvWin.View
 					MessageBox.Show("データを入力してください。", "警告", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 					return;
 				}
+				//編集中の行を確定
+				this.BindingContext[this.dgvLayout.DataSource].EndCurrentEdit();
 				//空行チェック
 				if (CheckEmptyRow((DataTable)this.dgvLayout.DataSource))
 				{
@@ -351,10 +383,6 @@ namespace ExcelFromCsvWin.View
 				dt.Columns.Add(INDEX, typeof(int));
 
 				DataRow drAdd = dt.NewRow();
-				drAdd[COL] = string.Empty;
-				drAdd[EXCEL_COL] = string.Empty;
-				drAdd[ROW] = string.Empty;
-				drAdd[ORDER] = string.Empty;
 				dt.Rows.Add(drAdd);
 
 				//インデックスのリナンバリング
