@@ -11,7 +11,7 @@ namespace Microsoft.Office.Interop.Excel
     /// </summary>
     public enum XlSaveAsAccessMode
     {
-        xlNoChange = 1
+        xlNoChange
     }
 
     /// <summary>
