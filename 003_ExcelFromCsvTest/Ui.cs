@@ -88,14 +88,14 @@ namespace ExcelFromCsvTest
         }
 
         /// <summary>
-        /// セルに入力し、同じ行の別のセルへ移って入力を確定させます。
+        /// セルに入力し、同じ行の列(英字)へ移って入力を確定させます。
         /// </summary>
         public static void Type(DataGridView grid, int row, int column, string text)
         {
             grid.CurrentCell = grid[column, row];
             grid.BeginEdit(true);
             grid.EditingControl.Text = text;
-            grid.CurrentCell = grid[column == 1 ? 0 : 1, row];
+            grid.CurrentCell = grid[1, row];
         }
 
         /// <summary>
