@@ -129,6 +129,7 @@ namespace ExcelFromCsvLib
             finally
             {
                 ReleaseObject(xlCells);
+                xlCells = null;
                 ReleaseObject(wk_range);
             }
         }
@@ -145,7 +146,10 @@ namespace ExcelFromCsvLib
             ReleaseObject(xlBook);
             ReleaseObject(xlBooks);
 
-            xlApplication.Quit();
+            if (xlApplication != null)
+            {
+                xlApplication.Quit();
+            }
 
             ReleaseObject(xlApplication);
         }

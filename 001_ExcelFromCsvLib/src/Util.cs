@@ -176,20 +176,28 @@ namespace ExcelFromCsvLib
             FileStream fs = new FileStream(pStrFilePath,
             FileMode.Open, FileAccess.Read);
 
-            //'復号化してFileStreamから読み込むCryptoStreamを作成
-            ICryptoTransform decryptor = des.CreateDecryptor();
-            CryptoStream cs = new CryptoStream(fs, decryptor,
-            CryptoStreamMode.Read);
-            StreamReader sr = new StreamReader(cs,
-            System.Text.Encoding.UTF8);
+            string strResult;
+            try
+            {
+                //'復号化してFileStreamから読み込むCryptoStreamを作成
+                ICryptoTransform decryptor = des.CreateDecryptor();
+                CryptoStream cs = new CryptoStream(fs, decryptor,
+                CryptoStreamMode.Read);
+                StreamReader sr = new StreamReader(cs,
+                System.Text.Encoding.UTF8);
 
-            //すべてのバイトを文字列に変換
-            string strResult = sr.ReadToEnd();
+                //すべてのバイトを文字列に変換
+                strResult = sr.ReadToEnd();
 
-            //閉じる
-            sr.Close();
-            cs.Close();
-            fs.Close();
+                //閉じる
+                sr.Close();
+                cs.Close();
+            }
+            finally
+            {
+                //復号に失敗してもファイルを閉じる
+                fs.Close();
+            }
 
 
             return strResult;

@@ -202,9 +202,9 @@ namespace ExcelFromCsvWin.View
                 //XML Read
                 DataSet ds = Util.FileToDataSet(Application.StartupPath, STR_OUTPUT_SET_FILE_NAME, "<SETTING_FILE_PASSWORD>");
 
-                // A null or table-less DataSet is treated as a broken settings file, and the user
-                // is sent back to the output settings screen.
-                if (ds == null || ds.Tables.Count == 0)
+                // A null, table-less or row-less DataSet is treated as a broken settings file, and
+                // the user is sent back to the output settings screen.
+                if (ds == null || ds.Tables.Count == 0 || ds.Tables[0].Rows.Count == 0)
                 {
                     MessageBox.Show("出力設定ファイルが不正です。\r\n"
                                         + "出力設定から行ってください。"
@@ -227,8 +227,8 @@ namespace ExcelFromCsvWin.View
                 // than strings; compared as text, "9" would rank above "10".
                 ds.Tables[0].Columns.Add("ORDER_NUM", Type.GetType("System.Int32"), "Convert(ORDER,'System.Int32')");
 
-                // Picks the mapping row with the highest ORDER. An empty settings table leaves drs
-                // empty, and drs[0] below would then throw.
+                // Picks the mapping row with the highest ORDER. An empty settings table has already
+                // been refused above.
                 DataRow[] drs = ds.Tables[0].Select("ORDER_NUM = MAX(ORDER_NUM)");
 
                 // ORDER is zero-based, so the highest value plus one is the number of CSV columns
@@ -560,9 +560,8 @@ namespace ExcelFromCsvWin.View
         /// <param name="e">イベントで渡されたデータ</param>
         private void helpToolStripMenuItem1_Click(object sender, EventArgs e)
         {
-            // This is a relative path, so it is resolved against the current working directory,
-            // not the exe folder.
-            System.Diagnostics.Process.Start("ExcelFromCsv.chm");
+            // The help file sits beside the exe, so it is found whatever the working directory.
+            System.Diagnostics.Process.Start(Application.StartupPath + "\\ExcelFromCsv.chm");
         }
         #endregion
     }

@@ -383,6 +383,10 @@ namespace ExcelFromCsvWin.View
 				dt.Columns.Add(INDEX, typeof(int));
 
 				DataRow drAdd = dt.NewRow();
+				drAdd[COL] = string.Empty;
+				drAdd[EXCEL_COL] = string.Empty;
+				drAdd[ROW] = string.Empty;
+				drAdd[ORDER] = string.Empty;
 				dt.Rows.Add(drAdd);
 
 				//インデックスのリナンバリング
@@ -439,12 +443,12 @@ namespace ExcelFromCsvWin.View
 		/// <returns></returns>
 		private bool CheckEmptyRow(DataTable dt)
 		{
-			// Returns true when some row has COL, ROW and ORDER all null; partly filled rows pass.
+			// Returns true when some row has COL, ROW and ORDER all null or empty; partly filled rows pass.
 			bool flag = false;
 			try
 			{
 				//Where条件
-				string strSearch = "COL IS NULL AND ROW IS NULL AND ORDER IS NULL";
+				string strSearch = "ISNULL(COL,'') = '' AND ISNULL(ROW,'') = '' AND ISNULL(ORDER,'') = ''";
 
 				//検索
 				DataRow[] dataRows = dt.Select(strSearch);

@@ -42,6 +42,9 @@ namespace ExcelFromCsvWin.View
 		[DllImport("shell32.dll")]
 		private static extern IntPtr SHGetFileInfo
 		(string pszPath, uint dwFileAttributes, ref SHFILEINFO psfi, uint cbFileInfo, uint uFlags);          
+		// 取得したアイコンのハンドルを破棄する
+		[DllImport("user32.dll")]
+		private static extern bool DestroyIcon(IntPtr hIcon);
 
 		#region 独自メソッド
 
@@ -112,6 +115,11 @@ namespace ExcelFromCsvWin.View
 
 			// ToBitmap draws the icon into a new Bitmap, which is what the PictureBox holds.
 			pbxIcon.Image = faviconIcon.ToBitmap();
+			//Icon.FromHandleはハンドルを所有しないため、描画後にハンドルを破棄
+			if (hNewIcon != IntPtr.Zero)
+			{
+				DestroyIcon(shfi.hIcon);
+			}
 
 			// ラベルにテキストをセット
 			this.Text = productName + @" のバージョン情報";
