@@ -37,7 +37,7 @@ namespace ExcelFromCsvLib
                 for (int i = 0; i < CsvData.Count; i++)
                 {
                     //行データをDataTable化
-                    dt = this.SpritRowData(CsvData[i].ToString(), dt);
+                    dt = this.SpritRowData(CsvData[i], dt);
                 }
 
 
@@ -74,7 +74,7 @@ namespace ExcelFromCsvLib
                 if (sr.Peek() != -1)
                 {
                     //読み込み
-                    strCsvData = sr.ReadToEnd().ToString();
+                    strCsvData = sr.ReadToEnd();
                 }
 
 

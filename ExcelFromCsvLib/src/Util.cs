@@ -271,24 +271,17 @@ namespace ExcelFromCsvLib
         {
 
             int n = 0;
+            if (!string.IsNullOrEmpty(strAlphabet))
             {
-                switch (string.IsNullOrEmpty(strAlphabet))
+                int m = strAlphabet.Length - 1;
+                foreach (char chr in strAlphabet)
                 {
-                    case false:
-                        char[] chrs = strAlphabet.ToCharArray();
-                        int m = strAlphabet.Length - 1;
-                        foreach (char chr in chrs)
-                        {
-                            int tmp = chr - 'A' + 1;
-                            if (tmp < 1 || tmp > 26) return 0;
-                            n += tmp * (int)Math.Pow(26.0, (double)m--);
-                        }
-                        break;
+                    int tmp = chr - 'A' + 1;
+                    if (tmp < 1 || tmp > 26) return 0;
+                    n += tmp * (int)Math.Pow(26.0, m--);
                 }
             }
-            {
-                return n;
-            }
+            return n;
         }
 
         #endregion

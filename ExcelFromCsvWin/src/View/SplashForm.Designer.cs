@@ -32,7 +32,7 @@ namespace ExcelFromCsvWin.View
             // SplashForm
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
-            this.BackgroundImage = (System.Drawing.Image)global::Properties.Resources2.SeltemexBitmap;
+            this.BackgroundImage = global::Properties.Resources2.SeltemexBitmap;
             this.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
             this.ClientSize = new System.Drawing.Size(255, 97);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
