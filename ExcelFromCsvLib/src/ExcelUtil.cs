@@ -135,7 +135,7 @@ namespace ExcelFromCsvLib
         }
 
         /// <summary>
-        /// Excel修了
+        /// Excel終了
         /// </summary>
         public void EndExcel()
         {

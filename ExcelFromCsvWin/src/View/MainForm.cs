@@ -172,13 +172,12 @@ namespace ExcelFromCsvWin.View
                 }
 
                 //CSVファイル取込
-                DataTable dt = new DataTable();
                 CsvAccessor accessor = new CsvAccessor();
 
                 string csvDir = Path.GetDirectoryName(csvFileName);
                 string csvname = Path.GetFileName(csvFileName);
 
-                dt = accessor.ReadCsvFile(csvDir, csvname);
+                DataTable dt = accessor.ReadCsvFile(csvDir, csvname);
 
                 // An empty CSV is rejected the same way as an unreadable one, because there would
                 // be no rows to export.
@@ -280,8 +279,8 @@ namespace ExcelFromCsvWin.View
                         // The file name is "sample" plus a timestamp to the second. Two rows
                         // finishing within the same second get the same name, so the splash delay
                         // above is what spaces them apart.
-                        bhdl.OutputExcel(dr, OutputFolderName, "sample" + DateTime.Now.ToString("yyyyMMddHHmmss")
-                                    ,  Path.GetDirectoryName( Assembly.GetExecutingAssembly().Location), "sample", ds.Tables[0]);
+                        bhdl.OutputExcel(dr, OutputFolderName, STR_OUTPUT_PREFIX + DateTime.Now.ToString("yyyyMMddHHmmss")
+                                    ,  Path.GetDirectoryName( Assembly.GetExecutingAssembly().Location), STR_OUTPUT_PREFIX, ds.Tables[0]);
 
                     }
 

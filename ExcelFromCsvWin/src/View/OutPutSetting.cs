@@ -211,24 +211,24 @@ namespace ExcelFromCsvWin.View
 		{
 			try
 			{
-				DataTable dsGrid = (DataTable)this.dgvLayout.DataSource;
+				DataTable dtGrid = (DataTable)this.dgvLayout.DataSource;
 				// Rows are capped at MAX_GET_DATA (45). AllowUserToAddRows is off, so this button
 				// is the only way to add a row.
-				if(dsGrid != null && dsGrid.Rows.Count >= MAX_GET_DATA)
+				if(dtGrid != null && dtGrid.Rows.Count >= MAX_GET_DATA)
 				{
 					MessageBox.Show("最大行数を超えるため行を追加できません。", "警告", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 					return;
 				}
 
 				//新規行の作成
-				DataRow drAdd = dsGrid.NewRow();
+				DataRow drAdd = dtGrid.NewRow();
 
 				//行の追加
-				dsGrid.Rows.Add(drAdd);
+				dtGrid.Rows.Add(drAdd);
 				//インデックスのリナンバリング
-				dsGrid = ReNumberingGridViewData(dsGrid);
+				dtGrid = ReNumberingGridViewData(dtGrid);
 
-				dgvLayout.DataSource = dsGrid;
+				dgvLayout.DataSource = dtGrid;
 			}
 			catch (Exception ex)
 			{
@@ -329,7 +329,7 @@ namespace ExcelFromCsvWin.View
 				// to a new table or a Copy(), never to the loaded DataSet's own table.
 				ds.Tables.Add((DataTable)this.dgvLayout.DataSource);
 				//XML出力
-				Util.DataSetToFile(ds, Application.StartupPath, "sample.efc", "<SETTING_FILE_PASSWORD>");
+				Util.DataSetToFile(ds, Application.StartupPath, MainForm.STR_OUTPUT_SET_FILE_NAME, "<SETTING_FILE_PASSWORD>");
 				// Close is reached only after the file is written; if writing throws, the form
 				// stays open.
 				this.Close();
@@ -367,7 +367,7 @@ namespace ExcelFromCsvWin.View
 			this.dgvLayout.AllowUserToAddRows = false;
 
 			//設定ファイルの読込み
-			DataSet ds = Util.FileToDataSet(Application.StartupPath, "sample.efc", "<SETTING_FILE_PASSWORD>");
+			DataSet ds = Util.FileToDataSet(Application.StartupPath, MainForm.STR_OUTPUT_SET_FILE_NAME, "<SETTING_FILE_PASSWORD>");
 
 			//設定ファイルが存在しない場合は初期データを作成
 			if (ds == null || ds.Tables.Count == 0)
